@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Windows.Forms;
-using CSkin;
 using Microsoft.VisualBasic;
 
 namespace IntelligentPlanning

@@ -10,10 +10,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using IntelligentPlanning.DAO;
 using IntelligentPlanning.ExDataGridView;
-using ConfigurationStatus;
-using OperationSystem;
+using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning.CustomControls
 {
