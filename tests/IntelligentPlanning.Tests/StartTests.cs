@@ -9,10 +9,12 @@ namespace IntelligentPlanning.Tests
     public class StartTests
     {
         [Fact]
-        public void MainWindowComesUpWithItsParts()
+        public void MainWindowComesUpWithItsPartsAndOpensAHistoryPlan()
         {
             Ui.Run(() =>
             {
+                string history = Path.Combine(CommFunc.getDllPath(), "HistoryPlan.txt");
+                File.WriteAllText(history, "7\tCQSSC\t前三直选\t3\t261215001\t261215003\t1/2/4-X\t5\t3\t1\t12.5\t3\t19.5\t等待开奖\tA@@\tid1\t\nnot a plan\n");
                 AppInfo.Current = new ConfigurationStatus("/Lottery/CQSSC");
                 Program.MainApp = new FrmMain();
                 Program.MainApp.Show();
@@ -25,8 +27,27 @@ namespace IntelligentPlanning.Tests
                     Assert.IsType<beitou>(tabs.TabPages[0].Controls[0]);
                     Assert.IsType<TB>(tabs.TabPages[1].Controls[0]);
                     Assert.NotNull(Program.MainApp.Get<ListBox>("Lsb_Data"));
+
+                    ListView plans = Program.MainApp.Get<ListView>("Lsv_Plan");
+                    Assert.Single(plans.Items);
+                    tabs.SelectedIndex = 2;
+                    plans.Items[0].Selected = true;
+                    string shown = null;
+                    Ui.OnDialog = form =>
+                    {
+                        if (!(form is FrmViewPlanRow)) return false;
+                        shown = form.Get<TextboxLable>("Txl_Value").Value;
+                        form.Close();
+                        return true;
+                    };
+                    Program.MainApp.Fire("Lsv_Plan_DoubleClick");
+                    Assert.Equal("品牌：A（定投仓位）", shown);
                 }
-                finally { Program.MainApp.Close(); }
+                finally
+                {
+                    Program.MainApp.Close();
+                    File.Delete(history);
+                }
             });
         }
     }
