@@ -94,6 +94,7 @@ namespace IntelligentPlanning
             this.Txt_OPW.PasswordChar = '*';
             this.Txt_OPW.Size = new System.Drawing.Size(198, 23);
             this.Txt_OPW.TabIndex = 11;
+            this.Txt_OPW.ButtonClick += new System.EventHandler<System.EventArgs>(this.Txt_ButtonClick);
             // 
             // label2
             // 

@@ -31,7 +31,9 @@ namespace IntelligentPlanning.Tests
                     ListView plans = Program.MainApp.Get<ListView>("Lsv_Plan");
                     Assert.Single(plans.Items);
                     tabs.SelectedIndex = 2;
+                    Assert.True(Ui.WaitFor(() => plans.IsHandleCreated));
                     plans.Items[0].Selected = true;
+                    Assert.Single(plans.SelectedItems);
                     string shown = null;
                     Ui.OnDialog = form =>
                     {

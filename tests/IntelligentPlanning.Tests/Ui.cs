@@ -73,6 +73,8 @@ namespace IntelligentPlanning.Tests
             ManualResetEventSlim finished = new ManualResetEventSlim();
             queue.Add(() =>
             {
+                // lets forms closed by the previous test finish closing, so they take no new dialog with them
+                WaitFor(() => false, 300);
                 Messages.Clear();
                 OnDialog = null;
                 try { body(); }
