@@ -108,6 +108,22 @@ namespace IntelligentPlanning.Tests
             });
         }
 
+        [Theory]
+        [InlineData("12345", "secret2", "secret2", "请输入旧密码")]
+        [InlineData("secret1", "", "", "请输入新密码")]
+        [InlineData("secret1", "secret2", "secret3", "两次密码不一致，请重新输入！")]
+        public void PasswordChangeChecksItsFieldsBeforeAnyCall(string old, string password, string confirm, string message)
+        {
+            Ui.Run(() =>
+            {
+                FrmModify form = new FrmModify(new ConfigurationStatus.AccountData { ID = "1", Name = "a", LoginStatus = true });
+                form.Type("Txt_OPW", old, "Txt_PW", password, "Txt_PW2", confirm);
+                form.Fire("Ckb_Ok_Click");
+                Assert.Equal(new[] { message }, Ui.Messages);
+                Assert.True(form.Get<Button>("Ckb_Ok").Enabled);
+            });
+        }
+
         [Fact]
         public void PasswordChangeWithoutAnAccountIsRefused()
         {
