@@ -73,7 +73,7 @@ namespace IntelligentPlanning.Tests
                 Assert.Equal(Program.MainApp.OpenDataPath + "1.txt", down.OpenDataOption.File);
 
                 Assert.False(down.Refresh());
-                Program.MainApp.Close();
+                Program.MainApp.Dispose();
             });
         }
     }

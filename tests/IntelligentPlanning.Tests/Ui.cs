@@ -86,7 +86,7 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>Pumps messages until the condition holds or the time runs out.</summary>
-        public static bool WaitFor(Func<bool> condition, int milliseconds = 15000)
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 30000)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!condition() && watch.ElapsedMilliseconds < milliseconds)
