@@ -27,20 +27,13 @@ namespace IntelligentPlanning.Tests
             };
         }
 
-        static FrmMain MainWindow()
-        {
-            AppInfo.Current = new ConfigurationStatus("/Lottery/CQSSC");
-            Program.MainApp = new FrmMain();
-            return Program.MainApp;
-        }
-
         [Fact]
         public void RegistrationFillsTheAccountAndATakenNameDoesNot()
         {
             Ui.Run(() =>
             {
                 string name = NewName();
-                FrmMain main = MainWindow();
+                FrmMain main = Ui.MainWindow();
                 Ui.OnDialog = Register(name, "secret1");
                 main.Fire("Menu_Register_Click");
                 Assert.Contains("注册成功!", Ui.Messages);
@@ -82,7 +75,7 @@ namespace IntelligentPlanning.Tests
         {
             Ui.Run(() =>
             {
-                FrmMain main = MainWindow();
+                FrmMain main = Ui.MainWindow();
                 Ui.OnDialog = Register(NewName(), "secret1");
                 main.Fire("Menu_Register_Click");
                 int step = 0;

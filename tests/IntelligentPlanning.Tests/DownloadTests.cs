@@ -21,8 +21,7 @@ namespace IntelligentPlanning.Tests
                 File.WriteAllText(ssc, "20261215001\t1,2,3,4,5\n20261215002\t6,7,8,9,0\n");
                 File.WriteAllText(Path.Combine(Ui.StubData, "11x5.txt"), "20261215001\t01,02,03,04,05\n");
                 AppInfo.PlaySound = AppInfo.PlayHint = true;
-                AppInfo.Current = new ConfigurationStatus("/Lottery/CQSSC");
-                Program.MainApp = new FrmMain();
+                Ui.MainWindow();
                 Program.MainApp.Show();
                 ListBox list = Program.MainApp.Get<ListBox>("Lsb_Data");
                 try
@@ -49,8 +48,7 @@ namespace IntelligentPlanning.Tests
         {
             Ui.Run(() =>
             {
-                AppInfo.Current = new ConfigurationStatus("/Lottery/CQSSC");
-                Program.MainApp = new FrmMain();
+                Ui.MainWindow();
                 ListBox list = Program.MainApp.Get<ListBox>("Lsb_Data");
                 list.Items.Add("stale");
                 IWin32Window handle = Program.MainApp;

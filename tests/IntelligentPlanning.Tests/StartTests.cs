@@ -15,8 +15,7 @@ namespace IntelligentPlanning.Tests
             {
                 string history = Path.Combine(CommFunc.getDllPath(), "HistoryPlan.txt");
                 File.WriteAllText(history, "7\tCQSSC\t前三直选\t3\t261215001\t261215003\t1/2/4-X\t5\t3\t1\t12.5\t3\t19.5\t等待开奖\tA@@\tid1\t\nnot a plan\n");
-                AppInfo.Current = new ConfigurationStatus("/Lottery/CQSSC");
-                Program.MainApp = new FrmMain();
+                Ui.MainWindow();
                 Program.MainApp.Show();
                 try
                 {

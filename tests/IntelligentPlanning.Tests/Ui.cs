@@ -97,6 +97,14 @@ namespace IntelligentPlanning.Tests
             return condition();
         }
 
+        /// <summary>Creates the main window as Program.Main does.</summary>
+        public static FrmMain MainWindow()
+        {
+            AppInfo.Current = new ConfigurationStatus("/Lottery/CQSSC");
+            Program.MainApp = new FrmMain();
+            return Program.MainApp;
+        }
+
         public static T Get<T>(this object target, string name)
         {
             return (T)target.GetType().GetField(name, Any).GetValue(target);
