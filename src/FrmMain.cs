@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Media;
 using System.Windows.Forms;
+using System.Xml;
 using IntelligentPlanning.CustomControls;
 using IntelligentPlanning.WorkThread;
 
@@ -35,6 +36,7 @@ namespace IntelligentPlanning
             InitializeComponent();
             Icon = Properties.Resources.logo;
             OpenDataPath = CommFunc.getDllPath() + Path.DirectorySeparatorChar;
+            LoadSettings();
             LoadHistoryPlan();
         }
 
@@ -85,6 +87,27 @@ namespace IntelligentPlanning
             Text = "智能计划";
             Load += delegate { Cbb_Lottery.SelectedIndex = 0; };
             FormClosing += delegate { mainThread.Stop(); };
+        }
+
+        /// <summary>
+        /// 读取系统设置（与 FrmSystem 同一文件、同一规则），缺少的文件或节点保持默认值
+        /// </summary>
+        private static void LoadSettings()
+        {
+            string xmlFile = CommFunc.getDllPath() + @"\GlobalParaConfig.xml";
+            if (!File.Exists(xmlFile)) return;
+            XmlDocument doc = new XmlDocument();
+            try { doc.Load(xmlFile); }
+            catch { return; }
+            AppInfo.PlaySound = IsOn(doc, "SoundMessage", AppInfo.PlaySound);
+            AppInfo.PlayHint = IsOn(doc, "AlarmMessage", AppInfo.PlayHint);
+            AppInfo.DarkRed = IsOn(doc, "DarkRedMessage", AppInfo.DarkRed);
+        }
+
+        private static bool IsOn(XmlDocument doc, string name, bool value)
+        {
+            XmlNode node = doc.SelectSingleNode("Configure/" + name);
+            return node == null ? value : node.InnerText == "True";
         }
 
         /// <summary>

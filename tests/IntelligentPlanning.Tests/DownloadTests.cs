@@ -20,8 +20,8 @@ namespace IntelligentPlanning.Tests
             {
                 File.WriteAllText(ssc, "20261215001\t1,2,3,4,5\n20261215002\t6,7,8,9,0\n");
                 File.WriteAllText(Path.Combine(Ui.StubData, "11x5.txt"), "20261215001\t01,02,03,04,05\n");
-                AppInfo.PlaySound = AppInfo.PlayHint = true;
                 Ui.MainWindow();
+                AppInfo.PlaySound = AppInfo.PlayHint = true;
                 Program.MainApp.Show();
                 ListBox list = Program.MainApp.Get<ListBox>("Lsb_Data");
                 try

@@ -9,16 +9,22 @@ namespace IntelligentPlanning.Tests
     public class StartTests
     {
         [Fact]
-        public void MainWindowComesUpWithItsPartsAndOpensAHistoryPlan()
+        public void MainWindowComesUpWithItsPartsAndSavedSettingsAndOpensAHistoryPlan()
         {
             Ui.Run(() =>
             {
                 string history = Path.Combine(CommFunc.getDllPath(), "HistoryPlan.txt");
                 File.WriteAllText(history, "7\tCQSSC\t前三直选\t3\t261215001\t261215003\t1/2/4-X\t5\t3\t1\t12.5\t3\t19.5\t等待开奖\tA@@\tid1\t\nnot a plan\n");
+                string settings = Path.Combine(CommFunc.getDllPath(), "GlobalParaConfig.xml");
+                File.WriteAllText(settings, "<Configure><SoundMessage>True</SoundMessage><AlarmMessage>True</AlarmMessage></Configure>");
+                AppInfo.PlaySound = AppInfo.PlayHint = AppInfo.DarkRed = false;
                 Ui.MainWindow();
                 Program.MainApp.Show();
                 try
                 {
+                    Assert.True(AppInfo.PlaySound);
+                    Assert.True(AppInfo.PlayHint);
+                    Assert.False(AppInfo.DarkRed);
                     ComboBox lottery = Program.MainApp.Get<ComboBox>("Cbb_Lottery");
                     Assert.Equal(new[] { "CQSSC", "SD11X5" }, lottery.Items.Cast<string>());
                     Assert.Equal("CQSSC", lottery.Text);
@@ -48,6 +54,7 @@ namespace IntelligentPlanning.Tests
                 {
                     Program.MainApp.Close();
                     File.Delete(history);
+                    File.Delete(settings);
                 }
             });
         }
