@@ -116,7 +116,7 @@ namespace IntelligentPlanning.CustomControls
                 else if (e.ColumnIndex == 5)
                     value = node.Curlirun + "";
                 else if (e.ColumnIndex == 6)
-                    value = node.ZongHuiBao.ToString("#");
+                    value = node.ZongHuiBao.ToString("#.00");
                 e.Value = value;
             }
             catch { }
@@ -182,8 +182,9 @@ namespace IntelligentPlanning.CustomControls
                     for(int index =0 ;index<syqishu;index ++)
                     {
                         double touru = (ct * (zhushu * chengben));
-                        // The "#" format rounds the stake to a whole number, so 44.4 becomes 44.
-                        touru = double.Parse(touru.ToString("#"));
+                        // The "0" format rounds the stake to a whole number, so 44.4 becomes 44
+                        // and a stake under 0.5 becomes 0.
+                        touru = double.Parse(touru.ToString("0"));
                         double shouru = touru * (1 + baifenbication);
                         // Profit is measured against the round's opening stake plus the earlier
                         // rounds' total, not against the sum of this round's period stakes.
@@ -201,7 +202,7 @@ namespace IntelligentPlanning.CustomControls
                         
                         tb.Beishu = ct;
                         tb.CurTouRu = touru;
-                        tb.leiji = double.Parse((leiji + cost).ToString("#"));
+                        tb.leiji = double.Parse((leiji + cost).ToString("0"));
                         tb.CurShouyi = (shouru);
                         tb.Curlirun = double.Parse(cure.ToString("0.00"));
                         tb.ZongHuiBao = hb;
@@ -501,6 +502,7 @@ namespace IntelligentPlanning.CustomControls
             // 
             this.tb_zhouqi.Location = new Point(403, 39);
             this.tb_zhouqi.Maximum = new decimal(new int[] { 99999, 0, 0, 0 });
+            this.tb_zhouqi.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.tb_zhouqi.Name = "tb_zhouqi";
             this.tb_zhouqi.Size = new Size(69, 21);
             this.tb_zhouqi.TabIndex = 157;

@@ -610,8 +610,8 @@ namespace IntelligentPlanning.CustomControls
 
         /// <summary>
         /// Fills a new TimesCount from the inputs and returns false only when a field of the
-        /// cumulative rule is empty. Convert throws on text that is not a number, and no handler
-        /// here catches it. Each branch adds a base multiplier of 1 per period, which
+        /// cumulative rule is empty. Convert throws on text that is not a number; the click handler
+        /// catches it and reports the bad input. Each branch adds a base multiplier of 1 per period, which
         /// CountSingeTimes scales.
         /// </summary>
         private bool GetTimesCount(ref ConfigurationStatus.TimesCount pTimesInfo)
@@ -806,8 +806,16 @@ namespace IntelligentPlanning.CustomControls
         private void Ckb_TimesCount_CheckedChanged(object sender, EventArgs e)
         {
             ConfigurationStatus.TimesCount timesInfo = null;
-            if (!this.GetTimesCount(ref timesInfo))
+            try
             {
+                if (!this.GetTimesCount(ref timesInfo))
+                {
+                    return;
+                }
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                CommFunc.PublicMessageAll("请输入正确的数字！", "");
                 return;
             }
             ConfigurationStatus.CodeType codeType = this.CodeTypeDic["vbfxbasicsys"];

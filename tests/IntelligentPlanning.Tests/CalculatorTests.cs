@@ -79,6 +79,10 @@ namespace IntelligentPlanning.Tests
                 Assert.Empty(Beitou("Rdb_Times1", c => c.Get<TextBox>("Txt_Mode").Text = "6"));
                 Assert.Single(Ui.Messages);
                 Assert.StartsWith("无法计算此时的下注号码", Ui.Messages[0]);
+
+                Ui.Messages.Clear();
+                Assert.Empty(Beitou("Rdb_Times1", c => c.Get<TextBox>("txt_number").Text = "1.5"));
+                Assert.Equal(new[] { "请输入正确的数字！" }, Ui.Messages);
             });
         }
 
@@ -99,8 +103,35 @@ namespace IntelligentPlanning.Tests
                     // the last period of each round reaches the fixed profit of 100
                     Assert.True(double.Parse(rows[i][5]) >= 100, rows[i][5]);
                     Assert.Equal(System.Drawing.Color.FromArgb(183, 219, 255), grid.Rows[i].DefaultCellStyle.BackColor);
+                    // the return ratio shows two decimals
+                    Assert.Matches(@"\.\d\d$", rows[i][6]);
                 }
                 Assert.True(double.Parse(rows[0][1]) >= 0.37);
+                host.Close();
+            });
+        }
+
+        [Fact]
+        public void TBPercentageModeAndTheShortestCycle()
+        {
+            Ui.Run(() =>
+            {
+                TB control = Host<TB>(out Form host);
+                control.Get<RadioButton>("isbaifenbi").Checked = true;
+                control.Fire("Ckb_TimesCount_Click");
+                List<string[]> rows = Rows(control);
+                // the last period of each round earns 10% of its stake
+                Assert.Equal(10, rows.Count);
+                for (int i = 1; i < rows.Count; i += 2)
+                    Assert.True(double.Parse(rows[i][5]) >= double.Parse(rows[i][2]) / 10, string.Join(" ", rows[i]));
+
+                // the cycle length goes no lower than one period
+                NumericUpDown cycle = control.Get<NumericUpDown>("tb_zhouqi");
+                cycle.DownButton();
+                cycle.DownButton();
+                control.Fire("Ckb_TimesCount_Click");
+                rows = Rows(control);
+                Assert.Equal(Enumerable.Range(1, 10).Select(n => n.ToString()), rows.Select(r => r[0]));
                 host.Close();
             });
         }
