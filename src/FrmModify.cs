@@ -242,7 +242,7 @@ namespace IntelligentPlanning
                     CommFunc.PublicMessageAll(message, "");
                 }
             }
-            catch { }
+            catch (Exception ex) { CommFunc.PublicMessageAll("密码修改失败：" + (ex.InnerException ?? ex).Message, ""); }
             Ckb_Ok.Enabled = true;
             Ckb_Ok.Text = "确  认";
         }
@@ -351,6 +351,7 @@ namespace IntelligentPlanning
             int Y = Location.Y + Pnl_Main.Location.Y + txt.Location.Y + txt.Height + 29;
             FrmKeyboard KB = new FrmKeyboard(X, Y , txt);
             KB.ShowDialog();
+            KB.Dispose();
             txt.Select(txt.TextLength, 0);
             txt.Focus();
         }

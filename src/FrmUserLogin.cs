@@ -79,8 +79,9 @@ namespace IntelligentPlanning
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CommFunc.PublicMessageAll("注册失败：" + (ex.InnerException ?? ex).Message, "");
             }
 
             //恢复Ok按钮状态
@@ -233,6 +234,7 @@ namespace IntelligentPlanning
 
             FrmKeyboard frmkey = new FrmKeyboard(Loc_X, Loc_Y, txt);
             frmkey.ShowDialog();
+            frmkey.Dispose();
 
             //使光标停留在最后
             txt.Select(txt.TextLength, 0);

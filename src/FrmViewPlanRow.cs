@@ -44,11 +44,11 @@ namespace IntelligentPlanning
         {
             try
             {
-                // Reading e.Result throws when the call failed; the empty catch then leaves the
-                // content box as it was.
+                // Reading e.Result throws when the call failed; the catch then reports it and leaves
+                // the content box as it was.
                 Txl_Value.Value = DWD(e.Result);
             }
-            catch { }
+            catch (Exception ex) { CommFunc.PublicMessageAll("获取计划失败：" + (ex.InnerException ?? ex).Message, ""); }
         }
 
         private void FrmViewPlanRow_Load(object sender, EventArgs e)

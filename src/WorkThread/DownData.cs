@@ -263,8 +263,9 @@ namespace IntelligentPlanning.WorkThread
                     {
                         string temp1 = codes[i];
                         string tempExpect2 = CommFunc.GetBody(temp1, "<td>", "</td>");             //开奖期号
-                        // An issue shorter than two characters makes Substring throw; the outer
-                        // catch then returns false and none of the rows gathered so far are added.
+                        // A row whose issue is shorter than two characters, such as a header row,
+                        // is skipped.
+                        if (tempExpect2.Length < 2) continue;
                         if (tempExpect2.Substring(0, 2) == "20") tempExpect2 = tempExpect2.Substring(2);
 
                         string tempCode2 = CommFunc.GetBody(temp1, "<strong>", "</strong>").Replace("<span>", "").TrimEnd();            //开奖号码
@@ -342,6 +343,7 @@ namespace IntelligentPlanning.WorkThread
                     {
                         string temp1 = codes[i];
                         string tempExpect2 = CommFunc.GetBody(temp1, "<td>", "</td>");             //开奖期号
+                        if (tempExpect2.Length < 2) continue;
                         if (tempExpect2.Substring(0, 2) == "20") tempExpect2 = tempExpect2.Substring(2);
 
                         string tempCode2 = CommFunc.GetBody(temp1, "<strong class=\"mo2\">", "</strong>").TrimEnd();            //开奖号码
