@@ -611,8 +611,8 @@ namespace IntelligentPlanning.CustomControls
         /// <summary>
         /// Fills a new TimesCount from the inputs and returns false only when a field of the
         /// cumulative rule is empty. Convert throws on text that is not a number; the click handler
-        /// catches it and reports the bad input. Each branch adds a base multiplier of 1 per period, which
-        /// CountSingeTimes scales.
+        /// catches it and reports the bad input. Each branch adds a base multiplier of 1 per
+        /// period, which CountSingeTimes scales.
         /// </summary>
         private bool GetTimesCount(ref ConfigurationStatus.TimesCount pTimesInfo)
         {
