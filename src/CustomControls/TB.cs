@@ -221,10 +221,8 @@ namespace IntelligentPlanning.CustomControls
                     {
                         //添加一轮数据
                         int zhouqi = 0;
-                        foreach(TuiBo it in tuibolist)
+                        foreach(TuiBo tuibo in tuibolist)
                         { 
-                            TuiBo tuibo  = it;
-                            
                             // The round number appears only on a round's first row.
                             tuibo.B = (zhouqi == 0 ? (zonglunshu+1)+"":"");
                             // The last period of each round is marked, and the rebuild loop paints
@@ -254,9 +252,8 @@ namespace IntelligentPlanning.CustomControls
             // Rows are added one per TL entry, so the row indexes line up with TL for
             // CellValueNeeded.
             Egv_TimesList.Rows.Clear();
-            foreach (TuiBo item in this.TL)
+            foreach (TuiBo tb in this.TL)
             {
-                TuiBo tb = item;
                 int index = Egv_TimesList.Rows.Add();
                 if(tb.backColor=="1")
                     Egv_TimesList.Rows[index].DefaultCellStyle.BackColor = Color.FromArgb(183, 219, 255);

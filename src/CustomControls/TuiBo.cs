@@ -2,16 +2,10 @@
  * A plain record of public fields with no behaviour; the constructor starts every text field empty
  * and every number at zero, so a new row is blank rather than null.
  */
-using System.Runtime.CompilerServices;
-
 namespace IntelligentPlanning.CustomControls
 {
     public class TuiBo 
     {
-        /// <summary>
-        /// The attribute stops the JIT from inlining this constructor.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TuiBo()
         {
             this.B = "";

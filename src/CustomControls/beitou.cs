@@ -7,7 +7,6 @@
  * the next, so periods must be computed in order from the first. The control must be loaded before
  * counting, since CodeTypeDic is created in beitou_Load.
  */
-using IntelligentPlanning;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -175,55 +174,55 @@ namespace IntelligentPlanning.CustomControls
             this.Cbb_Cycle.Location = new Point(53, 6);
             this.Cbb_Cycle.Name = "Cbb_Cycle";
             this.Cbb_Cycle.Size = new Size(42, 20);
-            this.Cbb_Cycle.TabIndex = 0xA0;
+            this.Cbb_Cycle.TabIndex = 160;
             this.txt_number.Location = new Point(53, 40);
             this.txt_number.Name = "txt_number";
             this.txt_number.Size = new Size(42, 21);
-            this.txt_number.TabIndex = 0x9F;
+            this.txt_number.TabIndex = 159;
             this.txt_number.Text = "1";
             this.label1.AutoSize = true;
             this.label1.Location = new Point(14, 43);
             this.label1.Name = "label1";
             this.label1.Size = new Size(41, 12);
-            this.label1.TabIndex = 0x9E;
+            this.label1.TabIndex = 158;
             this.label1.Text = "号码：";
             this.label2.AutoSize = true;
             this.label2.Location = new Point(3, 10);
             this.label2.Name = "label2";
             this.label2.Size = new Size(53, 12);
-            this.label2.TabIndex = 0x9D;
+            this.label2.TabIndex = 157;
             this.label2.Text = "周期数：";
             this.Lbl_Times3_2.AutoSize = true;
             this.Lbl_Times3_2.Enabled = false;
             this.Lbl_Times3_2.Location = new Point(420, 80);
             this.Lbl_Times3_2.Name = "Lbl_Times3_2";
             this.Lbl_Times3_2.Size = new Size(29, 12);
-            this.Lbl_Times3_2.TabIndex = 0x9B;
+            this.Lbl_Times3_2.TabIndex = 155;
             this.Lbl_Times3_2.Text = "递增";
             this.Txt_Times3_2.Enabled = false;
             this.Txt_Times3_2.Location = new Point(459, 77);
             this.Txt_Times3_2.Name = "Txt_Times3_2";
             this.Txt_Times3_2.Size = new Size(40, 21);
-            this.Txt_Times3_2.TabIndex = 0x9A;
+            this.Txt_Times3_2.TabIndex = 154;
             this.Txt_Times3_2.Text = "10";
             this.Lbl_Times3_1.AutoSize = true;
             this.Lbl_Times3_1.Enabled = false;
             this.Lbl_Times3_1.Location = new Point(335, 80);
             this.Lbl_Times3_1.Name = "Lbl_Times3_1";
             this.Lbl_Times3_1.Size = new Size(29, 12);
-            this.Lbl_Times3_1.TabIndex = 0x99;
+            this.Lbl_Times3_1.TabIndex = 153;
             this.Lbl_Times3_1.Text = "开始";
             this.Txt_Times3_1.Enabled = false;
             this.Txt_Times3_1.Location = new Point(374, 77);
             this.Txt_Times3_1.Name = "Txt_Times3_1";
             this.Txt_Times3_1.Size = new Size(40, 21);
-            this.Txt_Times3_1.TabIndex = 0x98;
+            this.Txt_Times3_1.TabIndex = 152;
             this.Txt_Times3_1.Text = "10";
             this.Rdb_Times3.AutoSize = true;
             this.Rdb_Times3.Location = new Point(247, 77);
             this.Rdb_Times3.Name = "Rdb_Times3";
             this.Rdb_Times3.Size = new Size(83, 16);
-            this.Rdb_Times3.TabIndex = 0x97;
+            this.Rdb_Times3.TabIndex = 151;
             this.Rdb_Times3.Text = "累计盈利：";
             this.Rdb_Times3.UseVisualStyleBackColor = true;
             this.Rdb_Times3.CheckedChanged += new EventHandler(this.Rdb_Times1_CheckedChanged);
@@ -231,13 +230,13 @@ namespace IntelligentPlanning.CustomControls
             this.Txt_Times2.Location = new Point(338, 42);
             this.Txt_Times2.Name = "Txt_Times2";
             this.Txt_Times2.Size = new Size(61, 21);
-            this.Txt_Times2.TabIndex = 0x96;
+            this.Txt_Times2.TabIndex = 150;
             this.Txt_Times2.Text = "10";
             this.Rdb_Times2.AutoSize = true;
             this.Rdb_Times2.Location = new Point(248, 43);
             this.Rdb_Times2.Name = "Rdb_Times2";
             this.Rdb_Times2.Size = new Size(83, 16);
-            this.Rdb_Times2.TabIndex = 0x95;
+            this.Rdb_Times2.TabIndex = 149;
             this.Rdb_Times2.Text = "盈利额：";
             this.Rdb_Times2.UseVisualStyleBackColor = true;
             this.Rdb_Times2.CheckedChanged += new EventHandler(this.Rdb_Times1_CheckedChanged);
@@ -245,7 +244,7 @@ namespace IntelligentPlanning.CustomControls
             this.Lbl_Times1.Location = new Point(405, 12);
             this.Lbl_Times1.Name = "Lbl_Times1";
             this.Lbl_Times1.Size = new Size(11, 12);
-            this.Lbl_Times1.TabIndex = 0x94;
+            this.Lbl_Times1.TabIndex = 148;
             this.Lbl_Times1.Text = "%";
             this.Cbb_Times1.DropDownStyle = ComboBoxStyle.DropDownList;
             this.Cbb_Times1.Items.AddRange(new object[]
@@ -263,13 +262,13 @@ namespace IntelligentPlanning.CustomControls
             this.Cbb_Times1.Location = new Point(338, 9);
             this.Cbb_Times1.Name = "Cbb_Times1";
             this.Cbb_Times1.Size = new Size(61, 20);
-            this.Cbb_Times1.TabIndex = 0x93;
+            this.Cbb_Times1.TabIndex = 147;
             this.Rdb_Times1.AutoSize = true;
             this.Rdb_Times1.Checked = true;
             this.Rdb_Times1.Location = new Point(248, 10);
             this.Rdb_Times1.Name = "Rdb_Times1";
             this.Rdb_Times1.Size = new Size(83, 16);
-            this.Rdb_Times1.TabIndex = 0x92;
+            this.Rdb_Times1.TabIndex = 146;
             this.Rdb_Times1.TabStop = true;
             this.Rdb_Times1.Text = "盈利倍数：";
             this.Rdb_Times1.UseVisualStyleBackColor = true;
@@ -283,34 +282,34 @@ namespace IntelligentPlanning.CustomControls
             this.Ckb_TimesCount.Location = new Point(507, 10);
             this.Ckb_TimesCount.Name = "Ckb_TimesCount";
             this.Ckb_TimesCount.Size = new Size(135, 85);
-            this.Ckb_TimesCount.TabIndex = 0x91;
+            this.Ckb_TimesCount.TabIndex = 145;
             this.Ckb_TimesCount.Text = "测  算";
             this.Ckb_TimesCount.TextAlign = ContentAlignment.MiddleRight;
             this.Ckb_TimesCount.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.Ckb_TimesCount.UseVisualStyleBackColor = true;
-            this.Ckb_TimesCount.Click += new EventHandler(this.Ckb_TimesCount_CheckedChanged);
+            this.Ckb_TimesCount.Click += new EventHandler(this.Ckb_TimesCount_Click);
             this.Txt_Mode.Location = new Point(176, 42);
             this.Txt_Mode.Name = "Txt_Mode";
             this.Txt_Mode.Size = new Size(61, 21);
-            this.Txt_Mode.TabIndex = 0x8F;
+            this.Txt_Mode.TabIndex = 143;
             this.Txt_Mode.Text = "10000";
             this.Lbl_Mode.AutoSize = true;
             this.Lbl_Mode.Location = new Point(101, 45);
             this.Lbl_Mode.Name = "Lbl_Mode";
             this.Lbl_Mode.Size = new Size(65, 12);
-            this.Lbl_Mode.TabIndex = 0x8D;
+            this.Lbl_Mode.TabIndex = 141;
             this.Lbl_Mode.Text = "预期收益：";
             this.Cbb_Times.DropDownStyle = ComboBoxStyle.DropDownList;
             this.Cbb_Times.FormattingEnabled = true;
             this.Cbb_Times.Location = new Point(-1000, 6);
             this.Cbb_Times.Name = "Cbb_Times";
             this.Cbb_Times.Size = new Size(60, 20);
-            this.Cbb_Times.TabIndex = 0x8C;
+            this.Cbb_Times.TabIndex = 140;
             this.Lbl_Times.AutoSize = true;
             this.Lbl_Times.Location = new Point(-1000, 10);
             this.Lbl_Times.Name = "Lbl_Times";
             this.Lbl_Times.Size = new Size(41, 12);
-            this.Lbl_Times.TabIndex = 0x8B;
+            this.Lbl_Times.TabIndex = 139;
             this.Lbl_Times.Text = "倍数：";
             this.Lbl_Money.AutoSize = true;
             this.Lbl_Money.Location = new Point(101, 12);
@@ -327,17 +326,17 @@ namespace IntelligentPlanning.CustomControls
             this.Egv_TimesList.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
             dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle.BackColor = SystemColors.Window;
-            dataGridViewCellStyle.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            dataGridViewCellStyle.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             dataGridViewCellStyle.ForeColor = SystemColors.ControlText;
             dataGridViewCellStyle.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle.SelectionForeColor = SystemColors.HighlightText;
             dataGridViewCellStyle.WrapMode = DataGridViewTriState.False;
             this.Egv_TimesList.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle;
-            this.Egv_TimesList.ColumnHeadersHeight = 0x1E;
+            this.Egv_TimesList.ColumnHeadersHeight = 30;
             this.Egv_TimesList.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle2.BackColor = SystemColors.Control;
-            dataGridViewCellStyle2.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            dataGridViewCellStyle2.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             dataGridViewCellStyle2.ForeColor = SystemColors.ControlText;
             dataGridViewCellStyle2.SelectionBackColor = Color.SteelBlue;
             dataGridViewCellStyle2.SelectionForeColor = Color.White;
@@ -355,20 +354,20 @@ namespace IntelligentPlanning.CustomControls
             this.Egv_TimesList.RowHeadersVisible = false;
             this.Egv_TimesList.RowNum = 17;
             dataGridViewCellStyle3.BackColor = Color.White;
-            dataGridViewCellStyle3.SelectionBackColor = Color.FromArgb(0xDE, 0xE8, 0xFC);
+            dataGridViewCellStyle3.SelectionBackColor = Color.FromArgb(222, 232, 252);
             dataGridViewCellStyle3.SelectionForeColor = Color.Black;
             this.Egv_TimesList.RowsDefaultCellStyle = dataGridViewCellStyle3;
-            this.Egv_TimesList.RowTemplate.Height = 0x17;
+            this.Egv_TimesList.RowTemplate.Height = 23;
             this.Egv_TimesList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.Egv_TimesList.Size = new Size(658, 202);
-            this.Egv_TimesList.TabIndex = 0x49;
+            this.Egv_TimesList.TabIndex = 73;
             this.Egv_TimesList.VirtualMode = true;
             this.tb_chengben.DecimalPlaces = 2;
             this.tb_chengben.Location = new Point(176, 9);
             this.tb_chengben.Maximum = new decimal(new int[] { 10, 0, 0, 0 });
             this.tb_chengben.Name = "tb_chengben";
             this.tb_chengben.Size = new Size(61, 21);
-            this.tb_chengben.TabIndex = 0xA2;
+            this.tb_chengben.TabIndex = 162;
             this.tb_chengben.TextAlign = HorizontalAlignment.Center;
             this.tb_chengben.Value = new decimal(new int[] { 2, 0, 0, 0 });
             base.AutoScaleDimensions = new SizeF(6f, 12f);
@@ -392,7 +391,7 @@ namespace IntelligentPlanning.CustomControls
         /// </summary>
         private void LoadTimesList()
         {
-            List<int> list = new List<int>
+            List<int> widthList = new List<int>
 			{
 				1,
 				1,
@@ -404,7 +403,7 @@ namespace IntelligentPlanning.CustomControls
 			};
             // Header order matches the column indices used in CellValueNeeded and in the click
             // handler: period, multiplier, stake, running stake, return, profit, profit ratio.
-            List<string> list2 = new List<string>
+            List<string> headNameList = new List<string>
 			{
 				"期数",
 				"倍数",
@@ -414,7 +413,7 @@ namespace IntelligentPlanning.CustomControls
 				"盈亏金额",
 				"盈亏率"
 			};
-            List<int> list3 = new List<int>
+            List<int> textWidthList = new List<int>
 			{
 				50,
 				120,
@@ -424,7 +423,7 @@ namespace IntelligentPlanning.CustomControls
 				120,
 				100
 			};
-            List<bool> list4 = new List<bool>
+            List<bool> readOnlyList = new List<bool>
 			{
 				true,
 				false,
@@ -433,7 +432,7 @@ namespace IntelligentPlanning.CustomControls
 				true,
 				true
 			};
-            List<bool> list5 = new List<bool>
+            List<bool> visibleList = new List<bool>
 			{
 				true,
 				true,
@@ -442,12 +441,12 @@ namespace IntelligentPlanning.CustomControls
 				true,
 				true
 			};
-            this.Egv_TimesList.LoadInitialization(list, list2, list3, list4, list5, null);
+            this.Egv_TimesList.LoadInitialization(widthList, headNameList, textWidthList, readOnlyList, visibleList, null);
             this.Egv_TimesList.MultiSelect = false;
             this.Egv_TimesList.EnableHeadersVisualStyles = false;
             this.Egv_TimesList.VirtualMode = true;
             this.Egv_TimesList.ColumnHeadersHeight = 30;
-            this.Egv_TimesList.ColumnHeadersDefaultCellStyle.BackColor = Color.FromArgb(0xF1, 0x69, 0x51);
+            this.Egv_TimesList.ColumnHeadersDefaultCellStyle.BackColor = Color.FromArgb(241, 105, 81);
             this.Egv_TimesList.ColumnHeadersDefaultCellStyle.ForeColor = AppInfo.whiteColor;
             this.Egv_TimesList.CellValueNeeded += new DataGridViewCellValueEventHandler(this.Egv_TimesList_CellValueNeeded);
             this.Egv_TimesList.CellValuePushed += new DataGridViewCellValueEventHandler(this.Egv_TimesList_CellValuePushed);
@@ -499,49 +498,30 @@ namespace IntelligentPlanning.CustomControls
                 {
                     text = timesData.Expect.ToString();
                 }
-                else
+                else if (e.ColumnIndex == 1)
                 {
-                    if (e.ColumnIndex == 1)
-                    {
-                        text = timesData.Times.ToString();
-                    }
-                    else
-                    {
-                        if (e.ColumnIndex == 2)
-                        {
-                            text = timesData.Output.ToString("f2");
-                        }
-                        else
-                        {
-                            if (e.ColumnIndex == 3)
-                            {
-                                text = timesData.TotalOutput.ToString("f2");
-                            }
-                            else
-                            {
-                                if (e.ColumnIndex == 4)
-                                {
-                                    text = timesData.Input.ToString("f2");
-                                }
-                                else
-                                {
-                                    if (e.ColumnIndex == 5)
-                                    {
-                                        text = timesData.Gain.ToString("f2");
-                                    }
-                                    else
-                                    {
-                                        if (e.ColumnIndex == 6)
-                                        {
-                                            // Ratio is shown with two decimals plus a percent
-                                            // sign, e.g. 11.11%.
-                                            text = timesData.GainRatio.ToString("f2") + "%";
-                                        }
-                                    }
-                                }
-                            }
-                        }
-                    }
+                    text = timesData.Times.ToString();
+                }
+                else if (e.ColumnIndex == 2)
+                {
+                    text = timesData.Output.ToString("f2");
+                }
+                else if (e.ColumnIndex == 3)
+                {
+                    text = timesData.TotalOutput.ToString("f2");
+                }
+                else if (e.ColumnIndex == 4)
+                {
+                    text = timesData.Input.ToString("f2");
+                }
+                else if (e.ColumnIndex == 5)
+                {
+                    text = timesData.Gain.ToString("f2");
+                }
+                else if (e.ColumnIndex == 6)
+                {
+                    // Ratio is shown with two decimals plus a percent sign, e.g. 11.11%.
+                    text = timesData.GainRatio.ToString("f2") + "%";
                 }
                 e.Value = text;
             }
@@ -634,41 +614,35 @@ namespace IntelligentPlanning.CustomControls
                     pTimesInfo.times.Add(1);
                 }
             }
-            else
+            else if (timesType == this.Rdb_Times2)
             {
-                if (timesType == this.Rdb_Times2)
+                pTimesInfo.GainFix = Convert.ToDouble(this.Txt_Times2.Text);
+                pTimesInfo.Type = ConfigurationStatus.TimesType.GainFix;
+                pTimesInfo.TypeString = "固定盈利";
+                for (int j = 0; j < pTimesInfo.Cycle; j++)
                 {
-                    pTimesInfo.GainFix = Convert.ToDouble(this.Txt_Times2.Text);
-                    pTimesInfo.Type = ConfigurationStatus.TimesType.GainFix;
-                    pTimesInfo.TypeString = "固定盈利";
-                    for (int j = 0; j < pTimesInfo.Cycle; j++)
-                    {
-                        pTimesInfo.times.Add(1);
-                    }
+                    pTimesInfo.times.Add(1);
                 }
-                else
+            }
+            else if (timesType == this.Rdb_Times3)
+            {
+                // Only the cumulative rule checks for empty text; this checks the start field
+                // first, then the step field, and stops at the first empty one.
+                if (this.CheckTextBoxIsNull(this.Txt_Times3_1, this.Lbl_Times3_1.Text))
                 {
-                    if (timesType == this.Rdb_Times3)
-                    {
-                        // Only the cumulative rule checks for empty text; this checks the start
-                        // field first, then the step field, and stops at the first empty one.
-                        if (this.CheckTextBoxIsNull(this.Txt_Times3_1, this.Lbl_Times3_1.Text))
-                        {
-                            return false;
-                        }
-                        if (this.CheckTextBoxIsNull(this.Txt_Times3_2, this.Lbl_Times3_2.Text))
-                        {
-                            return false;
-                        }
-                        pTimesInfo.SumBegin = Convert.ToDouble(this.Txt_Times3_1.Text);
-                        pTimesInfo.SumStep = Convert.ToDouble(this.Txt_Times3_2.Text);
-                        pTimesInfo.Type = ConfigurationStatus.TimesType.Sum;
-                        pTimesInfo.TypeString = "累计投入";
-                        for (int k = 0; k < pTimesInfo.Cycle; k++)
-                        {
-                            pTimesInfo.times.Add(1);
-                        }
-                    }
+                    return false;
+                }
+                if (this.CheckTextBoxIsNull(this.Txt_Times3_2, this.Lbl_Times3_2.Text))
+                {
+                    return false;
+                }
+                pTimesInfo.SumBegin = Convert.ToDouble(this.Txt_Times3_1.Text);
+                pTimesInfo.SumStep = Convert.ToDouble(this.Txt_Times3_2.Text);
+                pTimesInfo.Type = ConfigurationStatus.TimesType.Sum;
+                pTimesInfo.TypeString = "累计投入";
+                for (int k = 0; k < pTimesInfo.Cycle; k++)
+                {
+                    pTimesInfo.times.Add(1);
                 }
             }
             return true;
@@ -723,7 +697,7 @@ namespace IntelligentPlanning.CustomControls
             ConfigurationStatus.TimesData timesData = new ConfigurationStatus.TimesData();
             timesData.Expect = 1;
             timesData.Times = 1;
-            timesData.TotalOutput = (timesData.Output = pTimeInfo.Money * (double)pTimeInfo.Number);
+            timesData.TotalOutput = (timesData.Output = pTimeInfo.Money * pTimeInfo.Number);
             timesData.Input = pTimeInfo.Mode;
             timesData.Gain = timesData.Input - timesData.TotalOutput;
             timesData.GainRatio = timesData.Gain / timesData.TotalOutput * 100.0;
@@ -745,25 +719,25 @@ namespace IntelligentPlanning.CustomControls
             // never grows, so all ten million steps run before -1 is returned.
             for (int i = 1; i < 10000000; i++)
             {
-                // num is this period's stake, num2 the running cost including it, num3 the return,
-                // num4 the profit against the running cost and num5 that profit as a percentage.
-                // With num2 at 0, num5 is a double division and gives infinity or NaN rather than
-                // an exception.
-                double num = pTimeInfo.Money * (double)pTimeInfo.Number * (double)i * (double)times;
-                double num2 = pTimeInfo.TotalOutput + num;
-                double num3 = pTimeInfo.Mode * (double)i * (double)times;
-                double num4 = num3 - num2;
-                double num5 = num4 / num2 * 100.0;
+                // output is this period's stake, totalOutput the running cost including it, input
+                // the return, gain the profit against the running cost and gainRatio that profit as
+                // a percentage. With totalOutput at 0, gainRatio is a double division and gives
+                // infinity or NaN rather than an exception.
+                double output = pTimeInfo.Money * pTimeInfo.Number * i * times;
+                double totalOutput = pTimeInfo.TotalOutput + output;
+                double input = pTimeInfo.Mode * i * times;
+                double gain = input - totalOutput;
+                double gainRatio = gain / totalOutput * 100.0;
                 if (pTimeInfo.Type == ConfigurationStatus.TimesType.GainRatio)
                 {
-                    if (num5 < pTimeInfo.GainRatio)
+                    if (gainRatio < pTimeInfo.GainRatio)
                     {
                         continue;
                     }
                 }
                 else if (pTimeInfo.Type == ConfigurationStatus.TimesType.GainFix)
                 {
-                    if (num4 < pTimeInfo.GainFix)
+                    if (gain < pTimeInfo.GainFix)
                     {
                         continue;
                     }
@@ -772,26 +746,26 @@ namespace IntelligentPlanning.CustomControls
                 {
                     // The cumulative rule needs a profit of at least SumBegin + SumStep. With the
                     // defaults 10 and 10, the first period needs 20.
-                    if (num4 < pTimeInfo.SumBegin + pTimeInfo.SumStep)
+                    if (gain < pTimeInfo.SumBegin + pTimeInfo.SumStep)
                     {
                         continue;
                     }
                     // Storing the reached profit raises the target for the next period by at least
                     // SumStep, so this mutation must happen only on success.
-                    pTimeInfo.SumBegin = num4;
+                    pTimeInfo.SumBegin = gain;
                 }
                 if (pTimes != null)
                 {
                     pTimes.Times = i * times;
-                    pTimes.Output = num;
-                    pTimes.TotalOutput = num2;
-                    pTimes.Input = num3;
-                    pTimes.Gain = num4;
-                    pTimes.GainRatio = num5;
+                    pTimes.Output = output;
+                    pTimes.TotalOutput = totalOutput;
+                    pTimes.Input = input;
+                    pTimes.Gain = gain;
+                    pTimes.GainRatio = gainRatio;
                 }
                 // Updated only on success, so rejected multipliers leave the running cost
                 // untouched.
-                pTimeInfo.TotalOutput = num2;
+                pTimeInfo.TotalOutput = totalOutput;
                 result = i;
                 break;
             }
@@ -803,7 +777,7 @@ namespace IntelligentPlanning.CustomControls
         /// acts as a button. It recomputes the plan into the shared CodeType and rebuilds the grid
         /// rows from it.
         /// </summary>
-        private void Ckb_TimesCount_CheckedChanged(object sender, EventArgs e)
+        private void Ckb_TimesCount_Click(object sender, EventArgs e)
         {
             ConfigurationStatus.TimesCount timesInfo = null;
             try

@@ -34,7 +34,7 @@ namespace IntelligentPlanning.Tests
             control.Get<TextBox>("Txt_Mode").Text = "10";
             control.Get<RadioButton>(rule).Checked = true;
             setup?.Invoke(control);
-            control.Fire("Ckb_TimesCount_CheckedChanged");
+            control.Fire("Ckb_TimesCount_Click");
             List<string[]> rows = Rows(control);
             host.Close();
             return rows;
