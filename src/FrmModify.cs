@@ -197,7 +197,7 @@ namespace IntelligentPlanning
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FrmModify";
             this.Text = "修改密码";
-            this.Load += new System.EventHandler(this.FrmUserLogin_Load);
+            this.Load += new System.EventHandler(this.FrmModify_Load);
             this.Pnl_Main.ResumeLayout(false);
             this.Pnl_Main.PerformLayout();
             this.Pnl_Bottom.ResumeLayout(false);
@@ -249,7 +249,7 @@ namespace IntelligentPlanning
         /// <summary>
         /// 加载窗口
         /// </summary>
-        private void FrmUserLogin_Load(object sender, EventArgs e)
+        private void FrmModify_Load(object sender, EventArgs e)
         {
              
         }

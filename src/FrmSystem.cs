@@ -32,7 +32,7 @@ namespace IntelligentPlanning
             this.Text = "系统设置";
             // Both load and save use this one path, which is the CommFunc.getDllPath result joined
             // with a backslash and the file name.
-            xmlFile = @CommFunc.getDllPath() + @"\GlobalParaConfig.xml";
+            xmlFile = CommFunc.getDllPath() + @"\GlobalParaConfig.xml";
             myAccout = new ConfigurationStatus.AccountData();
         }
 
@@ -218,21 +218,21 @@ namespace IntelligentPlanning
 
                 doc.AppendChild(root);
                 //创建声音提示节点及文本     
-                XmlNode number = doc.CreateElement("SoundMessage");
+                XmlNode sound = doc.CreateElement("SoundMessage");
                 // bool.ToString writes "True" or "False", which are the exact strings
                 // FrmSystem_Load compares against.
-                number.InnerText = CB_isSound.Checked.ToString();
+                sound.InnerText = CB_isSound.Checked.ToString();
                 //创建提示信息节点及文本     
-                XmlNode name = doc.CreateElement("AlarmMessage");
-                name.InnerText = CB_isTips.Checked.ToString();
+                XmlNode alarm = doc.CreateElement("AlarmMessage");
+                alarm.InnerText = CB_isTips.Checked.ToString();
 
                 //创建深红色显示节点及文本     
                 XmlNode DarkRed = doc.CreateElement("DarkRedMessage");
                 DarkRed.InnerText = CB_DarkRed.Checked.ToString();
 
                 //将节点加入到根节点中 
-                root.AppendChild(number);
-                root.AppendChild(name);
+                root.AppendChild(sound);
+                root.AppendChild(alarm);
                 root.AppendChild(DarkRed);
 
 
@@ -242,10 +242,10 @@ namespace IntelligentPlanning
             else//文件存在，则直接赋值
             {
                 doc.Load(xmlFile);
-                XmlNode number = doc.SelectSingleNode("Configure/SoundMessage");
-                number.InnerText = CB_isSound.Checked.ToString();
-                XmlNode name = doc.SelectSingleNode("Configure/AlarmMessage");
-                name.InnerText = CB_isTips.Checked.ToString();
+                XmlNode sound = doc.SelectSingleNode("Configure/SoundMessage");
+                sound.InnerText = CB_isSound.Checked.ToString();
+                XmlNode alarm = doc.SelectSingleNode("Configure/AlarmMessage");
+                alarm.InnerText = CB_isTips.Checked.ToString();
                 XmlNode DarkRed = doc.SelectSingleNode("Configure/DarkRedMessage");
                 // A file saved without a DarkRedMessage node gets one appended under Configure
                 // instead of having an existing node updated.
@@ -282,13 +282,13 @@ namespace IntelligentPlanning
             try
             {
                 doc.Load(xmlFile);
-                string number = doc.SelectSingleNode("Configure/SoundMessage").InnerText;
+                string sound = doc.SelectSingleNode("Configure/SoundMessage").InnerText;
                 // The comparison is case-sensitive: "True" checks the box, while "true" or any
                 // other text clears it.
-                this.CB_isSound.Checked = number == "True" ? true : false;
+                this.CB_isSound.Checked = sound == "True";
 
-                string name = doc.SelectSingleNode("Configure/AlarmMessage").InnerText;
-                this.CB_isTips.Checked = name == "True" ? true : false;
+                string alarm = doc.SelectSingleNode("Configure/AlarmMessage").InnerText;
+                this.CB_isTips.Checked = alarm == "True";
             }
             catch { }
 
@@ -297,7 +297,7 @@ namespace IntelligentPlanning
             try
             {
                 string DarkRed = doc.SelectSingleNode("Configure/DarkRedMessage").InnerText;
-                this.CB_DarkRed.Checked = DarkRed == "True" ? true : false;
+                this.CB_DarkRed.Checked = DarkRed == "True";
             }
             catch { }
 

@@ -175,14 +175,14 @@ namespace IntelligentPlanning
             
             try
             {
-                string b     = this.Txt_ID.Text;
-                string c = CommFunc.MD52(this.Txt_PW.Text);
+                string userName = this.Txt_ID.Text;
+                string passWord = CommFunc.MD52(this.Txt_PW.Text);
 
-                string str = SystemConfig.UserAddress;
-                str = string.Format(str, b, c); 
+                string url = SystemConfig.UserAddress;
+                url = string.Format(url, userName, passWord); 
 
-                string newStr = @"text/xml; charset=utf-8";
-                HttpHelper.GetResponse(ref XmlResult, str, string.Empty, string.Empty, newStr);
+                string contentType = @"text/xml; charset=utf-8";
+                HttpHelper.GetResponse(ref XmlResult, url, string.Empty, string.Empty, contentType);
             }
             catch
             { }
