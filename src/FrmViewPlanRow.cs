@@ -1,10 +1,10 @@
 /*
  * Shows one Plan record in labelled fields and lets the user copy its content. The constructor
  * stores the plan and nickname and wires the web service callback. Load fills every field, then
- * either formats the record's own Value through DWD or, when Value is empty, requests it
- * asynchronously by InfoID and lets the completion handler run DWD on the reply. The copy button
- * takes whatever the content box holds at click time, so before the reply arrives it copies an
- * empty box.
+ * either formats the record's own Value through FormatValue or, when Value is empty, requests it
+ * asynchronously by InfoID and lets the completion handler run FormatValue on the reply. The copy
+ * button takes whatever the content box holds at click time, so before the reply arrives it copies
+ * an empty box.
  */
 using System;
 using System.Collections.Generic;
@@ -16,8 +16,8 @@ namespace IntelligentPlanning
 {
     public partial class FrmViewPlanRow : ExForm
     {
-        private Plan PlanMoney;
-        private string n = "";
+        private Plan PlanInfo;
+        private string nickName = "";
         /// <summary>
         /// One proxy per dialog; its completion event comes back on the thread that started the
         /// call, so the handler may set controls directly.
@@ -27,14 +27,14 @@ namespace IntelligentPlanning
         public FrmViewPlanRow(Plan plan, string nickname)
         {
             InitializeComponent();
-            PlanMoney = plan;
+            PlanInfo = plan;
             ControlList = new List<Control>() { this };
             CheckBoxList = new List<CheckBox>() { Ckb_Copy };
             // Subscribed here, before Load starts the request, so the reply never arrives without
             // a handler.
             GetPU.GetPlanByUIDCompleted += my_GetPlanByUIDCompleted;
             Txl_Value.Scroll = "";
-            n = nickname;
+            nickName = nickname;
             Icon = Properties.Resources.logo;
         }
         /// <summary>
@@ -46,49 +46,49 @@ namespace IntelligentPlanning
             {
                 // Reading e.Result throws when the call failed; the catch then reports it and leaves
                 // the content box as it was.
-                Txl_Value.Value = DWD(e.Result);
+                Txl_Value.Value = FormatValue(e.Result);
             }
             catch (Exception ex) { CommFunc.PublicMessageAll("获取计划失败：" + (ex.InnerException ?? ex).Message, ""); }
         }
 
         private void FrmViewPlanRow_Load(object sender, EventArgs e)
         {
-            Txl_ID.Value = n;
-            Txl_UploadTime.Value = PlanMoney.UploadTime.ToString();
-            Txl_Play.Value = PlanMoney.Play;
-            Txl_Index.Value = PlanMoney.Index;
-            Txl_BeginExpect.Value = PlanMoney.BeginExpect;
-            Txl_EndExpect.Value = PlanMoney.EndExpect;
-            Txl_Times.Value = PlanMoney.ViweTimes.ToString();
-            Txl_Number.Value = PlanMoney.Number.ToString();
-            Txl_Cycle.Value = PlanMoney.Cycle.ToString();
+            Txl_ID.Value = nickName;
+            Txl_UploadTime.Value = PlanInfo.UploadTime.ToString();
+            Txl_Play.Value = PlanInfo.Play;
+            Txl_Index.Value = PlanInfo.Index;
+            Txl_BeginExpect.Value = PlanInfo.BeginExpect;
+            Txl_EndExpect.Value = PlanInfo.EndExpect;
+            Txl_Times.Value = PlanInfo.ViweTimes.ToString();
+            Txl_Number.Value = PlanInfo.Number.ToString();
+            Txl_Cycle.Value = PlanInfo.Cycle.ToString();
             // These values always show two decimals, e.g. 12.5 becomes "12.50".
-            Txl_Money.Value = PlanMoney.Output.ToString("0.00");
-            Txl_Gain.Value = PlanMoney.Gain.ToString("0.00");
-            Txl_Mode.Value = PlanMoney.Mode.ToString("0.00");
+            Txl_Money.Value = PlanInfo.Output.ToString("0.00");
+            Txl_Gain.Value = PlanInfo.Gain.ToString("0.00");
+            Txl_Mode.Value = PlanInfo.Mode.ToString("0.00");
             // The prize position goes on a second line only when the sort number text contains
             // "15" anywhere (so "150" matches too) and a position is present.
-            if (Txl_Index.Value.IndexOf("15") > -1 && PlanMoney.PrizePostion != "")
+            if (Txl_Index.Value.IndexOf("15") > -1 && PlanInfo.PrizePostion != "")
             {
-                Txl_State.Value = PlanMoney.State + "\r\n获奖位置：" + PlanMoney.PrizePostion;
+                Txl_State.Value = PlanInfo.State + "\r\n获奖位置：" + PlanInfo.PrizePostion;
             }
             else
             {
-                Txl_State.Value = PlanMoney.State;
+                Txl_State.Value = PlanInfo.State;
             }
             
             // An empty Value means the content must be fetched; the request sends InfoID plus
             // CommFunc.MD52 of InfoID joined to a fixed suffix.
-            if (PlanMoney.Value == "")
+            if (PlanInfo.Value == "")
             {
-                string checkmd5 = CommFunc.MD52(PlanMoney.InfoID + "【移动计划】");
-                GetPU.GetPlanByUIDAsync(PlanMoney.InfoID, checkmd5);
+                string checkmd5 = CommFunc.MD52(PlanInfo.InfoID + "【移动计划】");
+                GetPU.GetPlanByUIDAsync(PlanInfo.InfoID, checkmd5);
             }
             else
             {
-                Txl_Value.Value = DWD(PlanMoney.Value);
+                Txl_Value.Value = FormatValue(PlanInfo.Value);
             }
-            Txl_ID.GetTextBox().Select(PlanMoney.ID.Length, 0);
+            Txl_ID.GetTextBox().Select(PlanInfo.ID.Length, 0);
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace IntelligentPlanning
         /// </summary>
         /// <param name="pStr"></param>
         /// <returns></returns>
-        string DWD(string pStr)
+        string FormatValue(string pStr)
         {
             string strValue = "";
             try
@@ -110,12 +110,7 @@ namespace IntelligentPlanning
                     var newArray = pStr.Split(new char[] { '*' });
                     for (var i = 0; i < newArray.Length; i++)
                     {
-                        var strNO = newArray[i];
-                        var strContent = "";
-                        for (var j = 0; j < strNO.Length; j++)
-                        {
-                            strContent = strContent + strNO[j];
-                        }
+                        var strContent = newArray[i];
 
                         // The break is added before the content check, so an empty segment after a
                         // filled one leaves a blank line, and segments past the fifth add only a
@@ -162,7 +157,7 @@ namespace IntelligentPlanning
 
         private void Ckb_Copy_Click(object sender, EventArgs e)
         {
-            var strValue = Txl_Value.Value.Replace(" ", " ");
+            var strValue = Txl_Value.Value;
             Clipboard.SetDataObject(strValue);
             CommFunc.PublicMessageAll("复制内容成功", "");
         }
