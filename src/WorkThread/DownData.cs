@@ -150,7 +150,7 @@ namespace IntelligentPlanning.WorkThread
             {
                 // Any exception from parsing or sorting is swallowed and reported as false,
                 // leaving DataString unchanged.
-                if (GetWebDate())
+                if (GetWebData())
                 {
                     //排序从上到下（按期号排序）
                     DataList.Sort();
@@ -186,7 +186,7 @@ namespace IntelligentPlanning.WorkThread
         /// 获取开奖数据
         /// </summary>
         /// <returns></returns>
-        public bool GetWebDate()
+        public bool GetWebData()
         {
             string siteurl;
 
